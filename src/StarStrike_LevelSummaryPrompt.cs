@@ -68,7 +68,32 @@ internal class StarStrike_LevelSummaryPrompt : UnityEngine.MonoBehaviour
 
 	void OnGUI()
 	{
-		// no calls here
+		if (this.gameStateManager.IsCurrentState(this.stateToBecomeActive) == false)
+		{
+			return;
+		}
+
+		UnityEngine.GUI.matrix = StarStrike_Constants.GUI_MATRIX;
+
+		UnityEngine.GUI.DrawTexture(this.windowRect, this.windowTexture);
+
+		UnityEngine.GUI.Label(this.headerTextRect, this.headerText, this.headerTextStyle);
+
+		UnityEngine.GUI.Label(this.totalScoreTextRect, "Score: " + this.scoringManager.GetTotalScore(), this.totalScoreTextStyle);
+
+		UnityEngine.GUI.DrawTexture(this.meleeIconRect, this.meleeIcon);
+		this.DisplayDestroyedCount(this.meleeCountTextRect, UnitType.MELEE);
+
+		UnityEngine.GUI.DrawTexture(this.rangedIconRect, this.rangedIcon);
+		this.DisplayDestroyedCount(this.rangedCountTextRect, UnitType.RANGED);
+
+		UnityEngine.GUI.DrawTexture(this.heavyIconRect, this.heavyIcon);
+		this.DisplayDestroyedCount(this.heavyCountTextRect, UnitType.HEAVY);
+
+		if (UnityEngine.GUI.Button(this.checkButtonRect, string.Empty, this.checkButtonStyle) == true)
+		{
+			this.OnClickAction();
+		}
 	}
 
 	/// <summary>

@@ -33,7 +33,7 @@ internal class StarStrike_QuitPrompt : UnityEngine.MonoBehaviour
 			return;
 		}
 
-		// Time is frozen every frame while QUIT is current; only the No button sets it back to 1.
+		// Time is frozen every frame while QUIT is current; the Yes and No buttons set it back to 1.
 		UnityEngine.Time.timeScale		= 0.0f;
 	}
 
@@ -67,8 +67,9 @@ internal class StarStrike_QuitPrompt : UnityEngine.MonoBehaviour
 
 				this.PostButtonClickedEvent();
 
-				// Time.timeScale is not set back here, so it stays 0 when the "Mini_Game" scene
-				// loads.
+				// Time is restored before the load, as No does, since timeScale outlives the scene.
+				UnityEngine.Time.timeScale	= 1.0f;
+
 				UnityEngine.Application.LoadLevel("Mini_Game");
 			}
 		}

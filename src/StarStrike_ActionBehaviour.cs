@@ -1,0 +1,4 @@
+internal abstract class StarStrike_ActionBehaviour : UnityEngine.MonoBehaviour
+{
+	public abstract void ExecuteAction();
+}

@@ -1,0 +1,4 @@
+internal enum StarStrike_AttachmentKey
+{
+	SOUND_SOURCE,
+}

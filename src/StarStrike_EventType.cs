@@ -1,0 +1,5 @@
+internal enum StarStrike_EventType
+{
+	BUTTON_CLICKED,
+	QUIT_CONFIRMED,
+}

@@ -1,0 +1,6 @@
+internal enum UnitType
+{
+	MELEE,
+	RANGED,
+	HEAVY,
+}

@@ -54,7 +54,7 @@ public struct Rect
 
 public class GameObject : Object
 {
-	public Transform	transform	= new Transform();
+	public Transform			transform	= new Transform();
 	public List<MonoBehaviour>	components	= new List<MonoBehaviour>();
 
 	public GameObject(string name)
@@ -71,7 +71,7 @@ public class GameObject : Object
 	public T AddComponent<T>() where T : MonoBehaviour, new()
 	{
 		var component = new T();
-		component.gameObject	= this;
+		component.gameObject = this;
 		this.components.Add(component);
 		EngineLoop.Call(component, "Awake");
 		return component;

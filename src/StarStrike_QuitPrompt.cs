@@ -62,8 +62,8 @@ internal class StarStrike_QuitPrompt : UnityEngine.MonoBehaviour
 				// listeners see them in this scene.
 				this.gameStateManager.Push(StarStrike_GameState.QUIT_CONFIRMED);
 
-				var quiitConfirmedEvent	= new StarStrike_Event<StarStrike_EventType, StarStrike_AttachmentKey>(StarStrike_EventType.QUIT_CONFIRMED);
-				StarStrike_EventManagerInstance.GetInstance().PostEvent(quiitConfirmedEvent);
+				var quitConfirmedEvent	= new StarStrike_Event<StarStrike_EventType, StarStrike_AttachmentKey>(StarStrike_EventType.QUIT_CONFIRMED);
+				StarStrike_EventManagerInstance.GetInstance().PostEvent(quitConfirmedEvent);
 
 				this.PostButtonClickedEvent();
 
